@@ -11,12 +11,13 @@ namespace FT
         //One line a call, in App_Data/Logs/<module>_yyyyMMdd.log
         public static void WriteLog(string strPage, string strMethod, string strMessage, string strModule)
         {
+            DateTime dtNow = DateTime.Now;
             string strDir = Path.Combine(HttpRuntime.AppDomainAppPath, "App_Data", "Logs");
             lock (objLock)
             {
                 Directory.CreateDirectory(strDir);
-                File.AppendAllText(Path.Combine(strDir, strModule + DateTime.Now.ToString("_yyyyMMdd") + ".log"),
-                    DateTime.Now.ToString("HH:mm:ss.fff | ") + strPage + " | " + strMethod + " | " + strMessage + "\n");
+                File.AppendAllText(Path.Combine(strDir, strModule + dtNow.ToString("_yyyyMMdd") + ".log"),
+                    dtNow.ToString("HH:mm:ss.fff | ") + strPage + " | " + strMethod + " | " + strMessage + "\n");
             }
         }
     }
